@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class CookieScript : MonoBehaviour
+{
+    public GameObject cookiePrefab;
+    public GameObject player;
+    public int cookiesNumber;
+    private GameObject cookie;
+    private CookieTriggerDetection cookieTriggerDetection;
+    // Start is called before the first frame update
+    void Start()
+    {
+        InstaciateCookie();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(cookieTriggerDetection.colliderOfCookie == player)
+        {
+            Destroy(cookie);
+            cookiesNumber++;
+            InstaciateCookie();
+        }
+    }
+
+    private void InstaciateCookie()
+    {
+        Vector3 v = new Vector3(Random.Range(-24.55f, 24.37f), Random.Range(-7.45f, 12.44f), 0);
+        Quaternion r = cookiePrefab.transform.rotation;
+        cookie = Instantiate(cookiePrefab,v,r);
+        cookieTriggerDetection = cookie.GetComponent<CookieTriggerDetection>();
+    }
+}
