@@ -10,7 +10,7 @@ public class CookieScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        InstaciateCookie();
+        InstantiateCookie();
     }
 
     // Update is called once per frame
@@ -20,11 +20,11 @@ public class CookieScript : MonoBehaviour
         {
             Destroy(cookie);
             cookiesNumber++;
-            InstaciateCookie();
+            InstantiateCookie();
         }
     }
 
-    private void InstaciateCookie()
+    private void InstantiateCookie()
     {
         Vector3 v = new Vector3(Random.Range(-24.55f, 24.37f), Random.Range(-7.45f, 12.44f), 0);
         Quaternion r = cookiePrefab.transform.rotation;

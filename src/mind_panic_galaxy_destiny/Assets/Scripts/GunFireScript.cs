@@ -15,7 +15,7 @@ public class GunFireScript : MonoBehaviour
     void Start()
     {
         circle.GetComponent<SpriteRenderer>().enabled = false;
-        InstanciateBullet();
+        InstantiateBullet();
     }
         
 
@@ -30,7 +30,7 @@ public class GunFireScript : MonoBehaviour
         {
 
             Destroy(bullet);
-            InstanciateBullet();
+            InstantiateBullet();
             if (bulletCollision.bulletColliderObject==player)
             {
                 life--;
@@ -42,7 +42,7 @@ public class GunFireScript : MonoBehaviour
         }
     }
 
-    private void InstanciateBullet()
+    private void InstantiateBullet()
     {
         Vector3 v = scientist.transform.position;
         Quaternion r = scientist.transform.rotation;
