@@ -27,8 +27,7 @@ public class CookieScript : MonoBehaviour
     private void InstantiateCookie()
     {
         Vector3 v = new Vector3(Random.Range(-24.55f, 24.37f), Random.Range(-7.45f, 12.44f), 0);
-        Quaternion r = cookiePrefab.transform.rotation;
-        cookie = Instantiate(cookiePrefab,v,r);
+        cookie = Instantiate(cookiePrefab,v,cookiePrefab.transform.rotation);
         cookieTriggerDetection = cookie.GetComponent<CookieTriggerDetection>();
     }
 }

@@ -44,10 +44,7 @@ public class GunFireScript : MonoBehaviour
 
     private void InstantiateBullet()
     {
-        Vector3 v = scientist.transform.position;
-        Quaternion r = scientist.transform.rotation;
-        
-        bullet = Instantiate(circle, v, r);
+        bullet = Instantiate(circle, scientist.transform.position, scientist.transform.rotation);
         bullet.GetComponent<SpriteRenderer>().enabled = true;
         
         Rigidbody2D bulletRb = bullet.GetComponent<Rigidbody2D>();
